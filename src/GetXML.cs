@@ -21,7 +21,7 @@ namespace ConCalculator.Serialization
             ser.Serialize((Stream)memstream, ClassToSerialize);
             // GetBuffer returns the whole backing array, which may be longer than the data
             // written, so only Length bytes are decoded.
-            string XMLOut = Encoding.ASCII.GetString(memstream.GetBuffer(), 0, (int)memstream.Length);
+            string XMLOut = Encoding.UTF8.GetString(memstream.GetBuffer(), 0, (int)memstream.Length);
             memstream.Close();
             memstream.Dispose();
 
