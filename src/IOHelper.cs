@@ -51,7 +51,8 @@ namespace ConCalculator.Serialization
 
         public static void SaveData(CalculationData _data, string dataFile)
         {
-            using (FileStream fs = new FileStream(dataFile, FileMode.OpenOrCreate))
+            // Create truncates the file, so no bytes of an older, longer save stay behind.
+            using (FileStream fs = new FileStream(dataFile, FileMode.Create))
             {
                 BinaryFormatter bf = new BinaryFormatter();
                 try
@@ -60,7 +61,7 @@ namespace ConCalculator.Serialization
                 }
 
                 catch
-                { }
+                { throw; }
 
                 finally
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using Act.Framework.Database;
 using ConCalculator.Serialization.Models;
 using Xunit;
@@ -51,8 +52,13 @@ namespace ConCalculator.Serialization.Tests
                 Assert.Equal("Amount", loaded.FieldAssignments[0].FieldAlias);
                 Assert.True(loaded.FieldAssignments[0].IsSeries);
 
+                long longerSave = new FileInfo(file).Length;
                 IOHelper.SaveData(NewData(new Calculation { Name = "Only" }), file);
                 Assert.Equal("Only", Assert.Single(IOHelper.LoadData(file).Calculations).Name);
+                Assert.True(new FileInfo(file).Length < longerSave);
+
+                Assert.Throws<SerializationException>(() =>
+                    IOHelper.SaveData(NewData(new Calculation { TriggerFieldData = new System.Diagnostics.Stopwatch() }), file));
             }
             finally
             {
