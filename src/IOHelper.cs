@@ -20,9 +20,9 @@ namespace ConCalculator.Serialization
         {
             CalculationData data = null;
 
-            if (File.Exists(dataFilename) is true)
+            if (File.Exists(dataFilename))
             {
-                FileStream fs = new FileStream(dataFilename, FileMode.Open); ;
+                FileStream fs = new FileStream(dataFilename, FileMode.Open);
                 try
                 {
                     BinaryFormatter bf = new BinaryFormatter();
@@ -59,9 +59,6 @@ namespace ConCalculator.Serialization
                 {
                     bf.Serialize(fs, _data);
                 }
-
-                catch
-                { throw; }
 
                 finally
                 {
