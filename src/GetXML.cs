@@ -18,7 +18,7 @@ namespace ConCalculator.Serialization
             XmlSerializer ser = new XmlSerializer(ClassToSerialize.GetType());
             MemoryStream memstream = new MemoryStream();
 
-            ser.Serialize((Stream)memstream, ClassToSerialize);
+            ser.Serialize(memstream, ClassToSerialize);
             // GetBuffer returns the whole backing array, which may be longer than the data
             // written, so only Length bytes are decoded.
             string XMLOut = Encoding.UTF8.GetString(memstream.GetBuffer(), 0, (int)memstream.Length);
