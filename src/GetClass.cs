@@ -15,7 +15,7 @@ namespace ConCalculator.Serialization
         /// keeps the input in ErrorXML. Only the runtime type of ClassToDeserialize is used, so it
         /// must be non-null.
         /// </summary>
-        internal static DeserializedObject DeserializeXML(object ClassToDeserialize, string XMLToSerialize)
+        internal static DeserializedObject DeserializeXML(object ClassToDeserialize, string XMLToDeserialize)
         {
             DeserializedObject DeserializedObj = new DeserializedObject();
             DeserializedObj.IsError = false;
@@ -25,7 +25,7 @@ namespace ConCalculator.Serialization
                 XmlSerializer ser = new XmlSerializer(ClassToDeserialize.GetType(), "");
                 // Reading through StripNamespace lets elements match the serializer's empty
                 // namespace whatever xmlns the input declares.
-                StripNamespace xr = new StripNamespace(new StringReader(XMLToSerialize));
+                StripNamespace xr = new StripNamespace(new StringReader(XMLToDeserialize));
                 DeserializedObj.SerializedXML = ser.Deserialize(xr);
             }
             catch (Exception exc)
@@ -34,7 +34,7 @@ namespace ConCalculator.Serialization
                 DeserializedObj.ErrorMessage = exc.ToString();
                 if (exc.InnerException != null)
                     DeserializedObj.ErrorMessage = DeserializedObj.ErrorMessage + System.Environment.NewLine + "Inner: " + exc.InnerException.ToString();
-                DeserializedObj.ErrorXML = XMLToSerialize;
+                DeserializedObj.ErrorXML = XMLToDeserialize;
             }
             return DeserializedObj;
         }
